@@ -85,4 +85,56 @@ namespace MsHtmHstInterop
         public int x;
         public int y;
     }
+
+    /// <summary>
+    /// The interfaces below are only passed through the handler, so COM finds each by its IID and
+    /// no member is declared.
+    /// </summary>
+    [ComImport]
+    [Guid("00000117-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IOleInPlaceActiveObject
+    {
+    }
+
+    [ComImport]
+    [Guid("00000115-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IOleInPlaceUIWindow
+    {
+    }
+
+    [ComImport]
+    [Guid("00000116-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IOleInPlaceFrame
+    {
+    }
+
+    [ComImport]
+    [Guid("B722BCCB-4E68-101B-A2BC-00AA00404770")]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IOleCommandTarget
+    {
+    }
+
+    [ComImport]
+    [Guid("00000122-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDropTarget
+    {
+    }
+
+    [ComImport]
+    [Guid("0000010E-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDataObject
+    {
+    }
 }
